@@ -1,0 +1,13 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Car7 : MonoBehaviour
+{
+	public Text loading;
+	
+	public void GoToGame ()
+	{
+		loading.text = "Loading...";
+		Application.LoadLevel ("Car7");
+	}
+}

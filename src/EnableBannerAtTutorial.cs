@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class EnableBannerAtTutorial : MonoBehaviour {
+    public GameObject bannerTop;
+
+    void Start()
+    {
+        bannerTop.GetComponent<Ads_Banner_Top>().ShowBannerTop();
+        Screen.orientation = ScreenOrientation.Portrait;
+    }
+}

@@ -1,0 +1,12 @@
+/*
+ * Marker attribute whose constructor takes a Type argument and stores nothing.
+ */
+using System;
+
+public sealed class MonoPInvokeCallbackAttribute : Attribute
+{
+
+    public MonoPInvokeCallbackAttribute(Type type)
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MoveToResolution : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		float camVX = Camera.main.ViewportToWorldPoint (new Vector3 (0f, 0f, 0f)).x;
+		float camVZ = Camera.main.ViewportToWorldPoint (new Vector3 (0f, 0f, 0f)).z;
+
+		//adjust position according to camera
+		transform.position = new Vector3(camVX + 0.65f,
+			7f,
+			camVZ + 19f);
+	}
+}
