@@ -1,11 +1,9 @@
-using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using GoogleMobileAds.Api;
 using GoogleMobileAds.Common;
-using UnityEngine.EventSystems;
 
 //spawns the hazards in the scene
 public class GameController : MonoBehaviour {
