@@ -101,6 +101,8 @@ public static class Level
 		game.waveWait = 2f;
 		game.explosion = explosion;
 		Fill (game);
+		var blink = game.newTopText.AddComponent<TextOnOff> ();
+		blink.newTop = game.newTopText.AddComponent<Text> ();
 
 		var player = Make ("Player", "Player");
 		player.SetActive (false);
