@@ -180,11 +180,13 @@ public static class Level
 		scaler.scalerIcon = game.scalerIcon;
 		scaler.player = player;
 		scaler.gameController = controller;
+		var stoplight = Make ("stoplight", "Untagged", player);
+		stoplight.AddComponent<MeshRenderer> ();
 		var marks = new[] { "SkidmarkLeft", "SkidmarkRight" }.Select (name => Make (name, "Untagged", player).AddComponent<Spawner> ()).ToArray ();
 		foreach (var mark in marks) {
 			mark.skidmark = Host.Prefab ("Skidmark");
 			mark.player = player;
-			mark.stoplight = gun;
+			mark.stoplight = stoplight;
 			mark.burnout = mark.gameObject.AddComponent<AudioSource> ();
 			mark.burnoutWaitTime = 0.2f;
 			mark.sensity = 0.05f;

@@ -23,6 +23,13 @@ public class EnemyScaler : MonoBehaviour
 
     void OnEnable()
     {
+        // One added at run time (AddScalerScript, AddEpicPacketText) takes the Game Controller's bar and icon.
+        if (progressbar == null)
+        {
+            progressbar = GetComponent<GameController>().enemyScalerSlider;
+            enemyScalerIcon = GetComponent<GameController>().enemyScalerIcon;
+            gameController = gameObject;
+        }
         scaling = true;
         scalingBack = false;
         elapsed = 0f;
