@@ -41,6 +41,8 @@ namespace UnityEngine
 			Application.loadedLevelName = Application.openedURL = null;
 			AudioListener.pause = false;
 			Screen.orientation = default;
+			Screen.width = 720;
+			Screen.height = 1280;
 		}
 
 		public static void Step (float dt)
