@@ -312,8 +312,6 @@ public class TracksController : MonoBehaviour {
 					this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 					track2Buy.SetActive(false);
 					track2Question.SetActive(false);
-					track2Buy.SetActive(false);
-					track2Enabled.SetActive(true);
 					track2Enabled.SetActive(true);
 					track3Buy.SetActive(true);
 					PlayerPrefs.SetInt("tracks", 3);
@@ -325,8 +323,6 @@ public class TracksController : MonoBehaviour {
 					this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 					track3Buy.SetActive(false);
 					track3Question.SetActive(false);
-					track3Buy.SetActive(false);
-					track3Enabled.SetActive(true);
 					track3Enabled.SetActive(true);
 					track4Buy.SetActive(true);
 					PlayerPrefs.SetInt("tracks", 4);
@@ -338,8 +334,6 @@ public class TracksController : MonoBehaviour {
 					this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 					track4Buy.SetActive(false);
 					track4Question.SetActive(false);
-					track4Buy.SetActive(false);
-					track4Enabled.SetActive(true);
 					track4Enabled.SetActive(true);
 					track5Buy.SetActive(true);
 					PlayerPrefs.SetInt("tracks", 5);
@@ -351,8 +345,6 @@ public class TracksController : MonoBehaviour {
 					this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 					track5Buy.SetActive(false);
 					track5Question.SetActive(false);
-					track5Buy.SetActive(false);
-					track5Enabled.SetActive(true);
 					track5Enabled.SetActive(true);
 					track6Buy.SetActive(true);
 					PlayerPrefs.SetInt("tracks", 6);
@@ -368,8 +360,6 @@ public class TracksController : MonoBehaviour {
 				this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 				track6Buy.SetActive(false);
 				track6Question.SetActive(false);
-				track6Buy.SetActive(false);
-				track6Enabled.SetActive(true);
 				track6Enabled.SetActive(true);
 				track7Buy.SetActive(true);
 				PlayerPrefs.SetInt("tracks", 7);
@@ -381,8 +371,6 @@ public class TracksController : MonoBehaviour {
 				this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 				track7Buy.SetActive(false);
 				track7Question.SetActive(false);
-				track7Buy.SetActive(false);
-				track7Enabled.SetActive(true);
 				track7Enabled.SetActive(true);
 				track8Buy.SetActive(true);
 				PlayerPrefs.SetInt("tracks", 8);
@@ -394,8 +382,6 @@ public class TracksController : MonoBehaviour {
 				this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 				track8Buy.SetActive(false);
 				track8Question.SetActive(false);
-				track8Buy.SetActive(false);
-				track8Enabled.SetActive(true);
 				track8Enabled.SetActive(true);
 				track9Buy.SetActive(true);
 				PlayerPrefs.SetInt("tracks", 9);
@@ -407,8 +393,6 @@ public class TracksController : MonoBehaviour {
 				this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 				track9Buy.SetActive(false);
 				track9Question.SetActive(false);
-				track9Buy.SetActive(false);
-				track9Enabled.SetActive(true);
 				track9Enabled.SetActive(true);
 				track10Buy.SetActive(true);
 				PlayerPrefs.SetInt("tracks", 10);
@@ -420,8 +404,6 @@ public class TracksController : MonoBehaviour {
 				this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 				track10Buy.SetActive(false);
 				track10Question.SetActive(false);
-				track10Buy.SetActive(false);
-				track10Enabled.SetActive(true);
 				track10Enabled.SetActive(true);
 				track11Buy.SetActive(true);
 				PlayerPrefs.SetInt("tracks", 11);
@@ -435,8 +417,6 @@ public class TracksController : MonoBehaviour {
 				this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 				track11Buy.SetActive(false);
 				track11Question.SetActive(false);
-				track11Buy.SetActive(false);
-				track11Enabled.SetActive(true);
 				track11Enabled.SetActive(true);
 				PlayerPrefs.SetInt("tracks", 12);
 				x = 1;

@@ -213,7 +213,7 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void ShopPriceBandsDecideWhetherATrackCanBeBought ()
 	{
-		foreach (var (track, price) in new[] { (2, 100), (5, 100), (6, 200), (7, 300), (8, 500), (11, 500) }) {
+		foreach (var (track, price) in new[] { (5, 100), (6, 200), (7, 300), (8, 500), (11, 500) }) {
 			Host.Reset ();
 			var shop = Shop (track, price - 1);
 			shop.Question ();

@@ -112,6 +112,12 @@ public class PickupTests : SceneTest
 			Run (0.1f);
 			Assert.True (player.transform.position.x > 2f);
 			Assert.Equal (player.transform.position.x, shield.transform.position.x, 3);
+			var enemy = UnityEngine.Object.Instantiate (game.hazards [0], shield.transform.position, Quaternion.identity);
+			Host.Step (0.02f);
+			Host.Trigger (enemy, shield);
+			Host.Step (0.02f);
+			Assert.True (enemy == null && shield == null && player != null);
+			Assert.Equal ("x 1", game.scoreText.text);
 
 			Take<EnableShield10> (byBolt);
 			Assert.Equal ("Unlimited Shield for 10 Sec!!!!", game.bonusText.text);
