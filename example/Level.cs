@@ -33,6 +33,23 @@ public static class Level
 		}
 	}
 
+	// Steps frames of dt seconds for that long, as the engine would.
+	public static void Run (float seconds, float dt = 0.02f)
+	{
+		for (int i = (int)System.Math.Round (seconds / dt); i > 0; i--) {
+			Host.Step (dt);
+		}
+	}
+
+	// Waits, as the race goes on, for the waves to bring an object of that name.
+	public static GameObject Spawned (string name)
+	{
+		while (GameObject.Find (name) == null) {
+			Run (0.1f);
+		}
+		return GameObject.Find (name);
+	}
+
 	public static GameObject Make (string name, string tag = "Untagged", GameObject parent = null)
 	{
 		var g = new GameObject (name) { tag = tag };

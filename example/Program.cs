@@ -15,46 +15,30 @@ public static class Program
 		Input.axes ["Horizontal"] = 1f;
 		Host.Step (0.02f);
 		Console.WriteLine ("Race starts: \"" + game.bonusText.text + "\", " + game.highscoreText.text);
-		Run (1f);
+		Level.Run (1f);
 		Console.WriteLine ("Joystick right: car at " + player.transform.position);
 		Input.axes ["Horizontal"] = -0.5f;
-		Run (2f);
+		Level.Run (2f);
 		Input.axes ["Horizontal"] = 0f;
 		Console.WriteLine ("Joystick left: car at " + player.transform.position);
 		Console.WriteLine ("On the track: " + GameObject.FindGameObjectsWithTag ("Enemy").Length + " hazards, " + GameObject.FindGameObjectsWithTag ("Bonuses").Length + " bonuses");
 
-		Host.Trigger (Spawned ("Coin(Clone)"), player);
-		Run (0.1f);
+		Host.Trigger (Level.Spawned ("Coin(Clone)"), player);
+		Level.Run (0.1f);
 		Console.WriteLine ("Coin reaches the car: coin text \"" + game.coinText.text + "\"");
-		Run (0.5f);
+		Level.Run (0.5f);
 		Console.WriteLine ("Score " + game.scoreText.text);
 
-		Host.Trigger (Spawned ("Shield pickup(Clone)"), player);
-		Run (0.1f);
+		Host.Trigger (Level.Spawned ("Shield pickup(Clone)"), player);
+		Level.Run (0.1f);
 		Console.WriteLine ("Shield pickup: bonus text \"" + game.bonusText.text + "\", shield up: " + (GameObject.Find ("Shield(Clone)") != null));
 
-		Host.Trigger (Spawned ("Hazard(Clone)"), player);
-		Run (0.1f);
+		Host.Trigger (Level.Spawned ("Hazard(Clone)"), player);
+		Level.Run (0.1f);
 		Console.WriteLine ("An enemy reaches the car: \"" + game.gameOverText.text.Replace ("\n", " / ") + "\"");
-		Run (8f);
+		Level.Run (8f);
 		Console.WriteLine ("Score " + game.scoreText.text + ", coins " + game.coinsText.text + ", " + game.highscoreText.text);
 		var buttons = new[] { game.restartButton, game.backButton, game.shareButton, game.rateQuestion, game.bonusCoinButton }.Where (b => b.activeSelf).Select (b => b.name);
 		Console.WriteLine ("Buttons up: " + string.Join (", ", buttons.DefaultIfEmpty ("none yet")));
-	}
-
-	static void Run (float seconds)
-	{
-		for (int i = (int)Math.Round (seconds / 0.02f); i > 0; i--) {
-			Host.Step (0.02f);
-		}
-	}
-
-	// Waits, as the race goes on, for the waves to bring an object of that name.
-	static GameObject Spawned (string name)
-	{
-		while (GameObject.Find (name) == null) {
-			Run (0.1f);
-		}
-		return GameObject.Find (name);
 	}
 }

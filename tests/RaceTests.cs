@@ -14,14 +14,6 @@ public class RaceTests : SceneTest
 		return game;
 	}
 
-	static GameObject Spawned (string name)
-	{
-		while (GameObject.Find (name) == null) {
-			Run (0.1f);
-		}
-		return GameObject.Find (name);
-	}
-
 	static GameObject Enemy ()
 	{
 		return Spawned ("Hazard(Clone)");

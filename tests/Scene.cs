@@ -1,3 +1,4 @@
+global using static Level;
 using System;
 using System.IO;
 using UnityEngine;
@@ -14,13 +15,6 @@ public abstract class SceneTest
 	{
 		Host.Reset ();
 		Console.SetOut (output);
-	}
-
-	protected static void Run (float seconds, float dt = 0.02f)
-	{
-		for (int i = (int)Math.Round (seconds / dt); i > 0; i--) {
-			Host.Step (dt);
-		}
 	}
 
 	protected static void Press (KeyCode key)

@@ -86,9 +86,9 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; set; } = 720;
+		public static int width { get; set; }
 
-		public static int height { get; set; } = 1280;
+		public static int height { get; set; }
 
 		public static ScreenOrientation orientation { get; set; }
 
@@ -101,7 +101,7 @@ namespace UnityEngine
 
 		public static float deltaTime { get; internal set; }
 
-		public static float timeScale { get; set; } = 1f;
+		public static float timeScale { get; set; }
 
 		public static float timeSinceLevelLoad { get; internal set; }
 	}

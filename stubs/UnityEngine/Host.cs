@@ -17,6 +17,12 @@ namespace UnityEngine
 		internal static double time;
 		static int frame;
 
+		// The engine starts from the state that Reset gives.
+		static Host ()
+		{
+			Reset ();
+		}
+
 		public static GameObject Prefab (string name)
 		{
 			return new GameObject (name, false);
