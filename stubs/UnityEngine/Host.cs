@@ -57,10 +57,7 @@ namespace UnityEngine
 			Time.deltaTime = dt * Time.timeScale;
 			time += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
-			foreach (var b in Live ().Where (b => !b.started)) {
-				b.started = true;
-				Send (b, "Start");
-			}
+			Starts ();
 			if (Time.deltaTime > 0f) {
 				Each ("FixedUpdate");
 				foreach (var body in Active ().Select (g => g.GetComponent<Rigidbody> ()).Where (r => r != null).ToList ()) {
@@ -88,8 +85,18 @@ namespace UnityEngine
 			Input.keysDown.Clear ();
 		}
 
+		// A new object's Start runs before any contact reaches it.
+		static void Starts ()
+		{
+			foreach (var b in Live ().Where (b => !b.started)) {
+				b.started = true;
+				Send (b, "Start");
+			}
+		}
+
 		public static void Trigger (GameObject a, GameObject b, bool exit = false)
 		{
+			Starts ();
 			Contact (a, b, exit ? "OnTriggerExit" : "OnTriggerEnter");
 			Contact (b, a, exit ? "OnTriggerExit" : "OnTriggerEnter");
 		}
