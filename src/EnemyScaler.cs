@@ -8,6 +8,7 @@ public class EnemyScaler : MonoBehaviour
 
     private bool scaling;
     private bool scalingBack;
+    private int turnOffSwitch;
 
     private float elapsed;
 
@@ -23,15 +24,9 @@ public class EnemyScaler : MonoBehaviour
 
     void OnEnable()
     {
-        // One added at run time (AddScalerScript, AddEpicPacketText) takes the Game Controller's bar and icon.
-        if (progressbar == null)
-        {
-            progressbar = GetComponent<GameController>().enemyScalerSlider;
-            enemyScalerIcon = GetComponent<GameController>().enemyScalerIcon;
-            gameController = gameObject;
-        }
         scaling = true;
         scalingBack = false;
+        turnOffSwitch = 0;
         elapsed = 0f;
 
         StartCoroutine(ScaleBack());
@@ -80,7 +75,11 @@ public class EnemyScaler : MonoBehaviour
 
         if (scalingBack)
         {
-            StartCoroutine(TurnScriptOff());
+            if (turnOffSwitch == 0)
+            {
+                StartCoroutine(TurnScriptOff());
+                turnOffSwitch = 1;
+            }
 
             elapsed += (Time.deltaTime / 3f);
 

@@ -197,9 +197,6 @@ public class PickupTests : SceneTest
 			Assert.False (Power<PlayerScaler> ().enabled || Icon (game.scalerIcon));
 
 			Race ();
-			if (byBolt) {
-				UnityEngine.Object.Destroy (game.GetComponent<EnemyScaler> ());
-			}
 			Run (1.1f);
 			var enemy = GameObject.FindWithTag ("Enemy");
 			Take<AddScalerScript> (byBolt);
@@ -213,6 +210,13 @@ public class PickupTests : SceneTest
 			Assert.False (game.GetComponent<EnemyScaler> ().enabled || Icon (game.enemyScalerIcon));
 			Assert.Equal ("", game.bonusText.text);
 		}
+		// A second one, taken a second after the first ended, runs its time.
+		Run (0.9f);
+		var next = GameObject.FindWithTag ("Enemy");
+		Take<AddScalerScript> (false);
+		Run (3.1f);
+		Assert.True (game.GetComponent<EnemyScaler> ().enabled && Icon (game.enemyScalerIcon));
+		Assert.Equal (0.5f, next.transform.localScale.x);
 	}
 
 	[Fact]
@@ -269,9 +273,6 @@ public class PickupTests : SceneTest
 	{
 		foreach (var byBolt in Takers) {
 			Race ();
-			if (byBolt) {
-				UnityEngine.Object.Destroy (game.GetComponent<EnemyScaler> ());
-			}
 			var gun = GameObject.Find ("gun").GetComponent<MeshRenderer> ();
 			var saber = GameObject.Find ("saber").GetComponent<MeshRenderer> ();
 			Assert.Equal ("EPIC BONUS PACK!!!!", Says<AddEpicPacketText> (byBolt));
