@@ -69,8 +69,9 @@ public static class Level
 		return g;
 	}
 
-	// The race level: the Game Controller, the Player with its power-ups switched off, the control
-	// setting (joystick), the camera, and the prefabs the waves spawn.
+	// The race level: the Game Controller, the Player with its power-ups switched off and its ability
+	// button shown, the control setting (joystick), the camera, the Boundary, and the prefabs the
+	// waves spawn.
 	public static GameController Race ()
 	{
 		Make ("ControllSettings", "ControllSettings").AddComponent<ControllSettings> ().controlls = true;
@@ -78,6 +79,7 @@ public static class Level
 		cam.AddComponent<Camera> ();
 		cam.transform.position = new Vector3 (0f, 10f, 3f);
 		cam.transform.rotation = Quaternion.Euler (90f, 0f, 0f);
+		Make ("Boundary", "Boundary").AddComponent<DestroyByBoundary> ().scoreValue = 5;
 
 		var explosion = Host.Prefab ("Explosion");
 		explosion.AddComponent<DestroyByTime> ().lifetime = 1f;
@@ -118,6 +120,7 @@ public static class Level
 		game.waveWait = 2f;
 		game.explosion = explosion;
 		Fill (game);
+		game.shieldButton.SetActive (true);
 		var blink = game.newTopText.AddComponent<TextOnOff> ();
 		blink.newTop = game.newTopText.AddComponent<Text> ();
 

@@ -2,8 +2,8 @@ using System;
 using System.Linq;
 using UnityEngine;
 
-// One short race: the joystick steers, waves spawn, then a coin, the shield pickup and an enemy
-// reach the car, as physics would report them.
+// One short race: the joystick steers, waves spawn, then a coin and the shield pickup reach the
+// car, a dodged hazard leaves the boundary and an enemy reaches the car, as physics would report them.
 public static class Program
 {
 	static GameController game;
@@ -32,6 +32,15 @@ public static class Program
 		Host.Trigger (Level.Spawned ("Shield pickup(Clone)"), player);
 		Level.Run (0.1f);
 		Console.WriteLine ("Shield pickup: bonus text \"" + game.bonusText.text + "\", shield up: " + (GameObject.Find ("Shield(Clone)") != null));
+
+		var before = game.scoreText.text;
+		GameObject dodged;
+		while ((dodged = GameObject.FindGameObjectsWithTag ("Enemy").FirstOrDefault (h => h.transform.position.z < player.transform.position.z - 2f)) == null) {
+			Level.Run (0.1f);
+		}
+		Host.Trigger (GameObject.Find ("Boundary"), dodged, exit: true);
+		Level.Run (0.5f);
+		Console.WriteLine ("A dodged hazard leaves the boundary: score " + before + " -> " + game.scoreText.text);
 
 		Host.Trigger (Level.Spawned ("Hazard(Clone)"), player);
 		Level.Run (0.1f);

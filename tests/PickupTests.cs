@@ -335,7 +335,7 @@ public class PickupTests : SceneTest
 	{
 		Race ();
 		var button = Power<ShieldActivatorButton> ();
-		button.shieldButton.SetActive (true);
+		Assert.True (Shown (button.shieldButton));
 		foreach (var label in new[] { "2x", "1x", "1x" }) {
 			game.tutorial.SetActive (true);
 			press ();
@@ -371,7 +371,6 @@ public class PickupTests : SceneTest
 
 		Race ();
 		var button = Button;
-		button.shieldButton.SetActive (true);
 		for (int left = 9; left >= 0; left--) {
 			button.Tank ();
 			Assert.Equal (10 - left, Tagged ("Bolt"));

@@ -95,9 +95,7 @@ public class RaceTests : SceneTest
 		Assert.NotNull (GameObject.Find ("Shield pickup(Clone)"));
 		Assert.True (GameObject.Find ("Rock(Clone)").GetComponent<Rigidbody> ().angularVelocity.magnitude > 0f);
 
-		var boundary = Level.Make ("Boundary", "Boundary");
-		boundary.AddComponent<DestroyByBoundary> ().scoreValue = 5;
-		Host.Step (0.02f);
+		var boundary = GameObject.Find ("Boundary");
 		var leaving = Enemy ();
 		Host.Trigger (boundary, leaving, exit: true);
 		Host.Trigger (GameObject.Find ("Coin(Clone)"), game.player);

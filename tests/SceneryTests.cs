@@ -121,8 +121,7 @@ public class SceneryTests : SceneTest
 		Assert.True (spark == null);
 
 		var game = Level.Race ();
-		var boundary = Level.Make ("Boundary", "Boundary");
-		boundary.AddComponent<DestroyByBoundary> ().scoreValue = 5;
+		var boundary = GameObject.Find ("Boundary");
 		Host.Step (0.02f);
 		UnityEngine.Object.Destroy (game.player);
 		var rock = UnityEngine.Object.Instantiate (game.other [0], Vector3.zero, Quaternion.identity);
