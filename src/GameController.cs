@@ -264,7 +264,7 @@ public class GameController : MonoBehaviour {
 				Quaternion spawnRotation = Quaternion.identity;
 				Instantiate (hazard, spawnPosition, spawnRotation);
 				//scale the spawn wait speed using the score
-				yield return new WaitForSeconds (spawnWait - score / 1000);
+				yield return new WaitForSeconds (spawnWait - score / 1000f);
 			}
 			//when the wave is finished, wait the wave wait timer then start the following
 			yield return new WaitForSeconds (waveWait);
@@ -348,7 +348,7 @@ public class GameController : MonoBehaviour {
 				Vector3 spawnPosition = new Vector3 (Random.Range (-coinsSpawnValues.x, coinsSpawnValues.x), coinsSpawnValues.y, coinsSpawnValues.z);
 				Quaternion spawnRotation = Quaternion.identity;
 				Instantiate (coin, spawnPosition, spawnRotation);
-				yield return new WaitForSeconds (spawnWaitCoins - score / 1000);
+				yield return new WaitForSeconds (spawnWaitCoins - score / 1000f);
 			}
 			yield return new WaitForSeconds (waveWait);
 			if (gameover) {
@@ -368,7 +368,7 @@ public class GameController : MonoBehaviour {
 				Vector3 spawnPosition = new Vector3 (Random.Range (-powerupsSpawnValues.x, powerupsSpawnValues.x), powerupsSpawnValues.y, powerupsSpawnValues.z);
 				Quaternion spawnRotation = Quaternion.identity;
 				Instantiate (powerup, spawnPosition, spawnRotation);
-				yield return new WaitForSeconds (Random.Range (2, 10) - score / 1000);
+				yield return new WaitForSeconds (Random.Range (2, 10) - score / 1000f);
 			}
 			yield return new WaitForSeconds (waveWait);
 			if (gameover) {
@@ -385,7 +385,7 @@ public class GameController : MonoBehaviour {
 				Vector3 spawnPosition = new Vector3 (Random.Range (-otherSpawnValues.x, otherSpawnValues.x), otherSpawnValues.y, otherSpawnValues.z);
 				Quaternion spawnRotation = Quaternion.identity;
 				Instantiate (others, spawnPosition, spawnRotation);
-				yield return new WaitForSeconds (Random.Range (2, 10) - score / 1000);
+				yield return new WaitForSeconds (Random.Range (2, 10) - score / 1000f);
 			}
 			yield return new WaitForSeconds (waveWait);
 			if (gameover) {
@@ -404,7 +404,7 @@ public class GameController : MonoBehaviour {
 		scoreText.text = "x " + scoreToShow;
 		scoreController = score / 100;
 		if (spawnWait > 0.01) {
-			spawnWait = spawnWait - score / 1000;
+			spawnWait = spawnWait - score / 1000f;
 		}
 	}
 
@@ -516,7 +516,7 @@ public class GameController : MonoBehaviour {
 				yield return new WaitForSeconds (0.05f);
 				scoreController = score / 100;
 				if (spawnWait > 0.01) {
-					spawnWait = spawnWait - score / 1000;
+					spawnWait = spawnWait - score / 1000f;
 				}
 			}
 			if (score == scoreToShow) {

@@ -324,9 +324,10 @@ public class PickupTests : SceneTest
 			Assert.Equal ("x " + worth, game.scoreText.text);
 			Run (2f);
 			Assert.True (Tagged ("Enemy") > 0 && Tagged ("Bonuses") > 0);
+			var all = GameObject.FindGameObjectsWithTag ("Enemy").Concat (GameObject.FindGameObjectsWithTag ("Bonuses")).ToArray ();
 			Assert.Equal ("BIG BOOM!", Says<DestroyAll> (byBolt));
 			Host.Step (0.02f);
-			Assert.Equal ((0, 0), (Tagged ("Enemy"), Tagged ("Bonuses")));
+			Assert.All (all, g => Assert.True (g == null));
 		}
 	}
 

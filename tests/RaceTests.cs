@@ -108,6 +108,14 @@ public class RaceTests : SceneTest
 		Run (0.5f);
 		Assert.Equal ("x 7", game.scoreText.text);
 		Assert.NotNull (game.player);
+
+		// A hundred points bring the hazards and the coins faster than a score of 0 does.
+		Host.Reset ();
+		game = Race ();
+		game.AddScore (100);
+		Run (2.3f);
+		Assert.Equal (4, GameObject.FindGameObjectsWithTag ("Enemy").Length);
+		Assert.Equal (4, GameObject.FindGameObjectsWithTag ("Bonuses").Count (b => b.name == "Coin(Clone)"));
 	}
 
 	[Fact]
