@@ -1,7 +1,7 @@
 /*
  * Each time the component is enabled, a coroutine blinks the "NEW" text and the taillight
- * together, half a second off and half a second on. Either reference may be null, and the
- * coroutine just skips it.
+ * together, half a second off and half a second on, and the one started before it stops. Either
+ * reference may be null, and the coroutine just skips it.
  */
 using UnityEngine;
 using System.Collections;
@@ -14,6 +14,9 @@ public class TextOnOff : MonoBehaviour
 	private Coroutine coroutine;
 
 	void OnEnable () {
+		if (coroutine != null) {
+			StopCoroutine (coroutine);
+		}
 		coroutine = StartCoroutine (Tutorial());
 	}
 

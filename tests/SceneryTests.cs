@@ -102,6 +102,13 @@ public class SceneryTests : SceneTest
 		blink.SetActive (false);
 		Run (0.5f);
 		Assert.False (image.enabled);
+		// Switched off and on again, the "NEW" blink starts over, alone: it holds for half a second.
+		newTop.enabled = false;
+		newTop.enabled = true;
+		Run (0.4f);
+		Assert.True (newTop.newTop.text == "NEW" && taillight.enabled);
+		Run (0.2f);
+		Assert.False (newTop.newTop.text == "NEW" || taillight.enabled);
 	}
 
 	[Fact]
