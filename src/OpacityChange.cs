@@ -1,6 +1,7 @@
 /*
  * Pulses a UI panel's alpha between about 0.1 and 0.99. onoff 0 fades it out and onoff 1 fades it
- * in, and each frame changes alpha by a fiftieth of its current value.
+ * in, and each frame changes alpha by a fiftieth of its current value; fading in, by at least a
+ * fiftieth of 0.1, so a panel that starts at 0 comes in too.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -20,8 +21,7 @@ public class OpacityChange : MonoBehaviour
 	{
 		if (onoff == 0)
 		{
-			// At alpha 0.5 one fading frame gives 0.49. The rate is per frame, not per second, and
-			// an alpha of exactly 0 never moves.
+			// At alpha 0.5 one fading frame gives 0.49. The rate is per frame, not per second.
 			panel.GetComponent<CanvasRenderer>().SetAlpha(panel.GetComponent<CanvasRenderer>().GetAlpha() - panel.GetComponent<CanvasRenderer>().GetAlpha() / 50);
 		}
 
@@ -32,7 +32,7 @@ public class OpacityChange : MonoBehaviour
 
 		if (onoff == 1)
 		{
-			panel.GetComponent<CanvasRenderer>().SetAlpha(panel.GetComponent<CanvasRenderer>().GetAlpha() + panel.GetComponent<CanvasRenderer>().GetAlpha() / 50);
+			panel.GetComponent<CanvasRenderer>().SetAlpha(panel.GetComponent<CanvasRenderer>().GetAlpha() + Mathf.Max(panel.GetComponent<CanvasRenderer>().GetAlpha(), 0.1f) / 50);
 		}
 
 		if (panel.GetComponent<CanvasRenderer>().GetAlpha() >= 0.99)

@@ -70,6 +70,13 @@ public class SceneryTests : SceneTest
 		Run (2.3f);
 		Assert.Equal (0f, change.onoff);
 		Assert.InRange (canvas.GetAlpha (), 0.99f, 1f);
+		// A panel that starts invisible fades in too.
+		var fadeIn = Level.Make ("Fade in").AddComponent<OpacityChange> ();
+		fadeIn.panel = fadeIn.gameObject.AddComponent<Image> ();
+		var hidden = fadeIn.gameObject.AddComponent<CanvasRenderer> ();
+		Run (1f);
+		Assert.Equal (1f, fadeIn.onoff);
+		Assert.InRange (hidden.GetAlpha (), 0.09f, 0.11f);
 	}
 
 	[Fact]

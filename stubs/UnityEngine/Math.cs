@@ -154,6 +154,11 @@ namespace UnityEngine
 			return value < min ? min : value > max ? max : value;
 		}
 
+		public static float Max (float a, float b)
+		{
+			return a > b ? a : b;
+		}
+
 		public static float Repeat (float t, float length)
 		{
 			return Clamp (t - (float)System.Math.Floor (t / length) * length, 0f, length);
