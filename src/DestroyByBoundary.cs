@@ -22,7 +22,7 @@ public class DestroyByBoundary : MonoBehaviour
 		if (GameObject.FindGameObjectWithTag ("Player") != null)
 		{
 			gameController.AddScore (scoreValue);
-			Destroy (other.gameObject);
 		}
+		Destroy (other.gameObject);
 	}
 }

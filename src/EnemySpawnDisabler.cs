@@ -11,6 +11,7 @@ public class EnemySpawnDisabler : MonoBehaviour
     public Slider enemySpawnProgress;
     public GameObject gameController;
     public GameObject disablerIcon;
+    private Coroutine spawning;
 
     void OnEnable()
     {
@@ -21,7 +22,7 @@ public class EnemySpawnDisabler : MonoBehaviour
 
         gameController.GetComponent<GameController>().SpawnDisabler();
 
-        StartCoroutine(Spawning());
+        spawning = StartCoroutine(Spawning());
 
         disablerIcon.GetComponent<Image>().enabled = true;
 
@@ -31,6 +32,7 @@ public class EnemySpawnDisabler : MonoBehaviour
         if (gameController.GetComponent<GameController>().gameover) {
 
             gameController.GetComponent<GameController>().SpawnEnabler();
+            StopCoroutine(spawning);
             this.enabled = false;
         }
     }

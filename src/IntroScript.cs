@@ -29,6 +29,8 @@ public class IntroScript : MonoBehaviour {
 
 		if (scaledToBig == false) {//if not yet scaled big
 			logo.transform.localScale = Vector3.Lerp (logo.transform.localScale, fadeOriginalSize2, elapsed);
+		} else {
+			logo.transform.localScale = Vector3.Lerp (logo.transform.localScale, fadeOriginalSize, elapsed);
 		}
 	}
 	IEnumerator Wait() {//wait and then: scale the logos

@@ -90,7 +90,7 @@ public class PlayerScaler : MonoBehaviour {
 			// Lerp from the current scale with a growing factor, which Unity clamps to 1. The
 			// scale closes in on 0.5 quickly and sits exactly there from 3 seconds on.
 			enemies.transform.localScale = Vector3.Lerp(enemies.transform.localScale, small, elapsed);
-				enemies.transform.localRotation = new Quaternion(0f,0f,0f,0f);
+				enemies.transform.localRotation = Quaternion.identity;
 
 				// Pitch is 1 at the start, 2 after 1.5 seconds and 3 from 3 seconds on. The player
 				// must carry an AudioSource.

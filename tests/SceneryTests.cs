@@ -142,7 +142,7 @@ public class SceneryTests : SceneTest
 		Host.Step (0.02f);
 		Host.Trigger (boundary, rock, exit: true);
 		Host.Step (0.02f);
-		Assert.True (rock != null);
+		Assert.True (rock == null);
 		Assert.Equal ("x 0", game.scoreText.text);
 
 		Application.LoadLevel ("Game");
