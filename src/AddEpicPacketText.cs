@@ -69,7 +69,7 @@ public class AddEpicPacketText : MonoBehaviour
 			if(gameController.GetComponent<EnemyScaler>() == null)
 			{
 				// AddComponent attaches a new, enabled EnemyScaler.
-				var gameScript = GameObject.Find("Game Controller").AddComponent<EnemyScaler>();
+				GameObject.Find("Game Controller").AddComponent<EnemyScaler>();
 			}
 			else if(gameController.GetComponent<EnemyScaler>() == true)
 			{
@@ -103,7 +103,7 @@ public class AddEpicPacketText : MonoBehaviour
 			GameObject.Find("saber").GetComponent<MeshRenderer>().enabled = true;
 			if(gameController.GetComponent<EnemyScaler>() == null)
 			{
-				var gameScript = GameObject.Find("Game Controller").AddComponent<EnemyScaler>();
+				GameObject.Find("Game Controller").AddComponent<EnemyScaler>();
 			}
 			else if(gameController.GetComponent<EnemyScaler>() == true)
 			{

@@ -25,7 +25,7 @@ public class AddScalerScript : MonoBehaviour
 				if (gameController.bonusText != null) {
 					gameController.bonusText.text = "What are thoose?!";
 				}
-				EnemyScaler add = GameObject.Find ("Game Controller").AddComponent<EnemyScaler> ();
+				GameObject.Find ("Game Controller").AddComponent<EnemyScaler> ();
 			} else if (gameController.GetComponent<EnemyScaler>()) {
 				gameController.bonusText.text = "What are thoose?!";
 				GameObject.Find ("Game Controller").GetComponent<EnemyScaler> ().enabled = true;
@@ -36,7 +36,7 @@ public class AddScalerScript : MonoBehaviour
 				if (gameController.bonusText != null) {
 					gameController.bonusText.text = "What are thoose?!";
 				}
-				EnemyScaler add = GameObject.Find ("Game Controller").AddComponent<EnemyScaler> ();
+				GameObject.Find ("Game Controller").AddComponent<EnemyScaler> ();
 			} else if (gameController.GetComponent<EnemyScaler>()) {
 				gameController.bonusText.text = "What are thoose?!";
 				GameObject.Find ("Game Controller").GetComponent<EnemyScaler> ().enabled = true;

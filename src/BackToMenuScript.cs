@@ -42,8 +42,7 @@ public class BackToMenuScript : MonoBehaviour
 	{
 		loadingText.text = "Loading...";
 		bannerView.Destroy ();
-		GameObject ControllSettings = GameObject.Find ("ControllSettings");
-		Destroy (ControllSettings);
+		Destroy (GameObject.Find ("ControllSettings"));
 		Destroy (removeMusic);
 		Destroy (GameObject.FindWithTag ("Road"));
 		Destroy (GameObject.FindWithTag ("GrassLeft"));

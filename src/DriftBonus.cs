@@ -39,9 +39,9 @@ public class DriftBonus : MonoBehaviour {
 
         coroutine2 = StartCoroutine(Flash());
         if (songs == 0) {
-            GameObject drifterMusicInstance 
+            GameObject drifterMusicPrefab 
                 = drifterMusic[Random.Range (0, drifterMusic.Length)];
-            GameObject drifterMusicPlay = Instantiate (drifterMusicInstance,  new Vector3 (0, 0, 0), Quaternion.identity) as GameObject;
+            GameObject drifterMusicPlay = Instantiate (drifterMusicPrefab,  Vector3.zero, Quaternion.identity);
             drifterMusicPlay.transform.parent=playerPartSaber.transform;           
             songs = 1;
         }

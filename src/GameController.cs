@@ -92,7 +92,7 @@ public class GameController : MonoBehaviour {
 	public Coroutine coroutine;
 	public Coroutine coroutine2;
 	public Coroutine coroutine3;
-	private int couritineOnce;
+	private int coroutineOnce;
 	private AudioSource audioSound;
 	private RandomTexture randomTexture;
 	private RandomTexture randomTexture1;
@@ -143,8 +143,7 @@ public class GameController : MonoBehaviour {
 		loadingText.text = "";
 		BonusesText ();
 		//lerp the camera on start
-		float x = Mathf.Lerp (10f, 100f, Time.time * 5f);
-		Camera.main.orthographicSize = x;
+		Camera.main.orthographicSize = Mathf.Lerp (10f, 100f, Time.time * 5f);
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		audioSound = GetComponent<AudioSource> ();
 		playerObject = player;
@@ -173,8 +172,7 @@ public class GameController : MonoBehaviour {
 
 	void Update () {
 		if (!gameover) {
-			float x = Mathf.Lerp (1f, 10f, Time.timeSinceLevelLoad / 2f);
-			Camera.main.orthographicSize = x;
+			Camera.main.orthographicSize = Mathf.Lerp (1f, 10f, Time.timeSinceLevelLoad / 2f);
 		}
 		if (gameover) {
 			saberIcon.GetComponent<Image> ().enabled = false;
@@ -186,19 +184,18 @@ public class GameController : MonoBehaviour {
 			disablerIcon.GetComponent<Image> ().enabled = false;
 			pauseButton.SetActive (false);
 			//flash the screen
-			if (couritineOnce == 0) {
+			if (coroutineOnce == 0) {
 				flash.alpha = 1f;
 				coroutine3 = StartCoroutine (Flash ());
 			}
-			for (int y = 0; y < playerParts.Length; y++) {
-				Destroy (playerParts [y].gameObject);
+			for (int i = 0; i < playerParts.Length; i++) {
+				Destroy (playerParts [i].gameObject);
 			}
 			if (burnout != null) {
 				burnout.Stop ();
 			}
 			elapsed += Time.deltaTime / 3f;
-			float z = Mathf.Lerp (10f, 1f, elapsed);
-			Camera.main.orthographicSize = z;
+			Camera.main.orthographicSize = Mathf.Lerp (10f, 1f, elapsed);
 			coinText.text = "";
 			scaleSlider.value = 0f;
 			shooterSlider.value = 0f;
@@ -327,8 +324,8 @@ public class GameController : MonoBehaviour {
 					money.SetActive (false);
 					if (bonuses == 0) {
 						bonusText.text = "";
-						GameObject gobonuses = gameoverBonuses [Random.Range (0, gameoverBonuses.Length)];
-						Instantiate (gobonuses, new Vector3 (0f, 2f, 4.2f), Quaternion.identity);
+						GameObject gameoverBonus = gameoverBonuses [Random.Range (0, gameoverBonuses.Length)];
+						Instantiate (gameoverBonus, new Vector3 (0f, 2f, 4.2f), Quaternion.identity);
 						bonuses = 1;
 					}
 					break;
@@ -381,10 +378,10 @@ public class GameController : MonoBehaviour {
 		yield return new WaitForSeconds (Random.Range (2, 10));
 		while (true) {
 			for (int i = 0; i < hazardCount; i++) {
-				GameObject others = other [Random.Range (0, other.Length)];
+				GameObject otherObject = other [Random.Range (0, other.Length)];
 				Vector3 spawnPosition = new Vector3 (Random.Range (-otherSpawnValues.x, otherSpawnValues.x), otherSpawnValues.y, otherSpawnValues.z);
 				Quaternion spawnRotation = Quaternion.identity;
-				Instantiate (others, spawnPosition, spawnRotation);
+				Instantiate (otherObject, spawnPosition, spawnRotation);
 				yield return new WaitForSeconds (Random.Range (2, 10) - score / 1000f);
 			}
 			yield return new WaitForSeconds (waveWait);
@@ -441,23 +438,23 @@ public class GameController : MonoBehaviour {
 	//restart the game level
 	public void RestartGame () {
 		//randomize texture for better effect
-		GameObject x = GameObject.FindWithTag ("Road");
-		if (x != null) {
-			randomTexture = x.GetComponentInChildren<RandomTexture> ();
+		GameObject road = GameObject.FindWithTag ("Road");
+		if (road != null) {
+			randomTexture = road.GetComponentInChildren<RandomTexture> ();
 			if (randomTexture != null) {
 				randomTexture.Restart ();
 			}
 		}
-		GameObject y = GameObject.FindWithTag ("GrassLeft");
-		if (y != null) {
-			randomTexture1 = y.GetComponentInChildren<RandomTexture> ();
+		GameObject grassLeft = GameObject.FindWithTag ("GrassLeft");
+		if (grassLeft != null) {
+			randomTexture1 = grassLeft.GetComponentInChildren<RandomTexture> ();
 			if (randomTexture1 != null) {
 				randomTexture1.Restart ();
 			}
 		}
-		GameObject z = GameObject.FindWithTag ("GrassRight");
-		if (z != null) {
-			randomTexture2 = z.GetComponentInChildren<RandomTexture> ();
+		GameObject grassRight = GameObject.FindWithTag ("GrassRight");
+		if (grassRight != null) {
+			randomTexture2 = grassRight.GetComponentInChildren<RandomTexture> ();
 			if (randomTexture2 != null) {
 				randomTexture2.Restart ();
 			}
@@ -538,21 +535,16 @@ public class GameController : MonoBehaviour {
 		AudioListener.pause = false;
 		loadingText.text = "Loading...";
 		interstitial.Destroy ();
-		GameObject x = GameObject.Find ("ControllSettings");
-		Destroy (x);
-		GameObject y = GameObject.FindWithTag ("Road");
-		Destroy (y);
-		GameObject z = GameObject.FindWithTag ("GrassLeft");
-		Destroy (z);
-		GameObject ad = GameObject.FindWithTag ("GrassRight");
-		Destroy (ad);
+		Destroy (GameObject.Find ("ControllSettings"));
+		Destroy (GameObject.FindWithTag ("Road"));
+		Destroy (GameObject.FindWithTag ("GrassLeft"));
+		Destroy (GameObject.FindWithTag ("GrassRight"));
 		Application.LoadLevel ("MainMenu");
 	}
 
 	//post score to facebook
 	public void Share () {
-		int x = score;
-		Application.OpenURL ("https://facebook.com/sharer/sharer.php?u=http://share.example/share_pixelracing3d.php?score=" + x + ":" + Random.Range (1, 10));
+		Application.OpenURL ("https://facebook.com/sharer/sharer.php?u=http://share.example/share_pixelracing3d.php?score=" + score + ":" + Random.Range (1, 10));
 	}
 
 	//wait 3 seconds then enable tutorial screen
@@ -565,27 +557,26 @@ public class GameController : MonoBehaviour {
 	}
 
 	void AddCoins () {
-		int x = PlayerPrefs.GetInt ("coins");
-		PlayerPrefs.SetInt ("coins", x + score);
+		PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") + score);
 		coinsText.text = "$: " + PlayerPrefs.GetInt ("coins");
 	}
 
 	void RequestInterstitial () {
-		string x = "YOUR_INTERSTITIAL_AD_UNIT_ID";
-		interstitial = new InterstitialAd (x);
+		string id = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+		interstitial = new InterstitialAd (id);
 	}
 
 	void LoadAd () {
-		AdRequest x = new AdRequest.Builder ().Build ();
-		interstitial.LoadAd (x);
+		AdRequest request = new AdRequest.Builder ().Build ();
+		interstitial.LoadAd (request);
 	}
 
 	public void MusicPlay () {
 		//make sure only one song is playing
 		if (songs == 0) {
 			//randomly choose a song to play
-			GameObject x = music [Random.Range (0, music.Length)];
-			Instantiate (x, new Vector3 (0f, 0f, 0f), Quaternion.identity);
+			GameObject song = music [Random.Range (0, music.Length)];
+			Instantiate (song, Vector3.zero, Quaternion.identity);
 			songs = 1;
 		}
 	}
@@ -696,7 +687,7 @@ public class GameController : MonoBehaviour {
 		yield return new WaitForSeconds (0.05f);
 		while (true) {
 			flash.alpha = 0f;
-			couritineOnce = 1;
+			coroutineOnce = 1;
 			break;
 		}
 	}

@@ -9,8 +9,8 @@ public class MoveToResolution : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		float camVX = Camera.main.ViewportToWorldPoint (new Vector3 (0f, 0f, 0f)).x;
-		float camVZ = Camera.main.ViewportToWorldPoint (new Vector3 (0f, 0f, 0f)).z;
+		float camVX = Camera.main.ViewportToWorldPoint (Vector3.zero).x;
+		float camVZ = Camera.main.ViewportToWorldPoint (Vector3.zero).z;
 
 		//adjust position according to camera
 		transform.position = new Vector3(camVX + 0.65f,

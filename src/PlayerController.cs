@@ -214,8 +214,7 @@ public class PlayerController : MonoBehaviour
 	/// </summary>
 	Vector3 FixAcceleration(Vector3 acceleration)
 	{
-		Vector3 fixedAcceleration = calibrationQuaternion * acceleration;
-		return fixedAcceleration;
+		return calibrationQuaternion * acceleration;
 	}
 
 
