@@ -13,8 +13,8 @@ using UnityEngine.UI;
 
 public class PlayerScaler : MonoBehaviour {
 	
-	GameObject enemies;
-	GameObject[] parts;
+	GameObject scaled;
+	GameObject[] shields;
 	/// <summary>
 	/// scaling marks the shrink phase and scalingBack the regrow phase. elapsed times shrinking and
 	/// drives the bar, while elapsed2 times regrowing. Both grow at a third of real time, so a Lerp
@@ -84,80 +84,80 @@ public class PlayerScaler : MonoBehaviour {
 		if (scaling == true){
 
 
-			enemies = player;
+			scaled = player;
 			
 			
 			// Lerp from the current scale with a growing factor, which Unity clamps to 1. The
 			// scale closes in on 0.5 quickly and sits exactly there from 3 seconds on.
-			enemies.transform.localScale = Vector3.Lerp(enemies.transform.localScale, small, elapsed);
-				enemies.transform.localRotation = Quaternion.identity;
+			scaled.transform.localScale = Vector3.Lerp(scaled.transform.localScale, small, elapsed);
+				scaled.transform.localRotation = Quaternion.identity;
 
 				// Pitch is 1 at the start, 2 after 1.5 seconds and 3 from 3 seconds on. The player
 				// must carry an AudioSource.
-				enemies.GetComponent<AudioSource>().pitch = Mathf.Lerp(startPitch, highPitch, elapsed);
+				scaled.GetComponent<AudioSource>().pitch = Mathf.Lerp(startPitch, highPitch, elapsed);
 			
 		
 				// Track limits on the transform: x in [-5, 5], y pinned to 0, z in [-2, 8].
-				if (enemies.transform.position.x < -5)
+				if (scaled.transform.position.x < -5)
 				{
-					enemies.transform.position = new Vector3 (-5, enemies.transform.position.y, enemies.transform.position.z);
+					scaled.transform.position = new Vector3 (-5, scaled.transform.position.y, scaled.transform.position.z);
 				}
-				if (enemies.transform.position.x > 5)
+				if (scaled.transform.position.x > 5)
 				{
-					enemies.transform.position = new Vector3 (5, enemies.transform.position.y, enemies.transform.position.z);
+					scaled.transform.position = new Vector3 (5, scaled.transform.position.y, scaled.transform.position.z);
 				}
-				if (enemies.transform.position.y < -0.01f)
+				if (scaled.transform.position.y < -0.01f)
 				{
-					enemies.transform.position = new Vector3 (enemies.transform.position.x, 0.0f, enemies.transform.position.z);
+					scaled.transform.position = new Vector3 (scaled.transform.position.x, 0.0f, scaled.transform.position.z);
 				}
-				if (enemies.transform.position.y > 0.01f)
+				if (scaled.transform.position.y > 0.01f)
 				{
-					enemies.transform.position = new Vector3 (enemies.transform.position.x, 0.0f, enemies.transform.position.z);
+					scaled.transform.position = new Vector3 (scaled.transform.position.x, 0.0f, scaled.transform.position.z);
 				}
-				if (enemies.transform.position.z < -2)
+				if (scaled.transform.position.z < -2)
 				{
-					enemies.transform.position = new Vector3 (enemies.transform.position.x, enemies.transform.position.y, -2);
+					scaled.transform.position = new Vector3 (scaled.transform.position.x, scaled.transform.position.y, -2);
 				}
-				if (enemies.transform.position.z > 8)
+				if (scaled.transform.position.z > 8)
 				{
-					enemies.transform.position = new Vector3 (enemies.transform.position.x, enemies.transform.position.y, 8);
+					scaled.transform.position = new Vector3 (scaled.transform.position.x, scaled.transform.position.y, 8);
 				}
 			
 				// Searched on every step, so shields that appear during the effect shrink too.
 				// Each one must carry an AudioSource.
-				parts = GameObject.FindGameObjectsWithTag("Shield");
-				foreach(GameObject F in parts)
+				shields = GameObject.FindGameObjectsWithTag("Shield");
+				foreach(GameObject shield in shields)
 				{
 			
-					if (F != null){
+					if (shield != null){
 						
-						F.transform.localScale = Vector3.Lerp(F.transform.localScale, small, elapsed);
-						F.GetComponent<AudioSource>().pitch = Mathf.Lerp(startPitch, highPitch, elapsed);
+						shield.transform.localScale = Vector3.Lerp(shield.transform.localScale, small, elapsed);
+						shield.GetComponent<AudioSource>().pitch = Mathf.Lerp(startPitch, highPitch, elapsed);
 					
 					
-						if (F.transform.position.x < -5)
+						if (shield.transform.position.x < -5)
 						{
-							F.transform.position = new Vector3 (-5, F.transform.position.y, F.transform.position.z);
+							shield.transform.position = new Vector3 (-5, shield.transform.position.y, shield.transform.position.z);
 						}
-						if (F.transform.position.x > 5)
+						if (shield.transform.position.x > 5)
 						{
-							F.transform.position = new Vector3 (5, F.transform.position.y, F.transform.position.z);
+							shield.transform.position = new Vector3 (5, shield.transform.position.y, shield.transform.position.z);
 						}
-						if (F.transform.position.y < -0.01f)
+						if (shield.transform.position.y < -0.01f)
 						{
-							F.transform.position = new Vector3 (F.transform.position.x, 0.0f, F.transform.position.z);
+							shield.transform.position = new Vector3 (shield.transform.position.x, 0.0f, shield.transform.position.z);
 						}
-						if (F.transform.position.y > 0.01f)
+						if (shield.transform.position.y > 0.01f)
 						{
-							F.transform.position = new Vector3 (F.transform.position.x, 0.0f, F.transform.position.z);
+							shield.transform.position = new Vector3 (shield.transform.position.x, 0.0f, shield.transform.position.z);
 						}
-						if (F.transform.position.z < -2)
+						if (shield.transform.position.z < -2)
 						{
-							F.transform.position = new Vector3 (F.transform.position.x, F.transform.position.y, -2);
+							shield.transform.position = new Vector3 (shield.transform.position.x, shield.transform.position.y, -2);
 						}
-						if (F.transform.position.z > 8)
+						if (shield.transform.position.z > 8)
 						{
-							F.transform.position = new Vector3 (F.transform.position.x, F.transform.position.y, 8);
+							shield.transform.position = new Vector3 (shield.transform.position.x, shield.transform.position.y, 8);
 						}
 					}
 				}
@@ -178,75 +178,75 @@ public class PlayerScaler : MonoBehaviour {
 
 
 
-					enemies = player;
+					scaled = player;
 
 			
 			
 					// Mirror of the shrink step toward scale 1 and pitch 1, driven by elapsed2,
 					// which ScaleBack reset to 0. Full size is reached after 3 of the 4 regrow
 					// seconds.
-					enemies.transform.localScale = Vector3.Lerp(enemies.transform.localScale, original, elapsed2);
-					enemies.GetComponent<AudioSource>().pitch = Mathf.Lerp(highPitch, startPitch, elapsed2);
+					scaled.transform.localScale = Vector3.Lerp(scaled.transform.localScale, original, elapsed2);
+					scaled.GetComponent<AudioSource>().pitch = Mathf.Lerp(highPitch, startPitch, elapsed2);
 			
 			
-					if (enemies.transform.position.x < -5)
+					if (scaled.transform.position.x < -5)
 					{
-						enemies.transform.position = new Vector3 (-5, enemies.transform.position.y, enemies.transform.position.z);
+						scaled.transform.position = new Vector3 (-5, scaled.transform.position.y, scaled.transform.position.z);
 					}
-					if (enemies.transform.position.x > 5)
+					if (scaled.transform.position.x > 5)
 					{
-						enemies.transform.position = new Vector3 (5, enemies.transform.position.y, enemies.transform.position.z);
+						scaled.transform.position = new Vector3 (5, scaled.transform.position.y, scaled.transform.position.z);
 					}
-					if (enemies.transform.position.y < -0.01f)
+					if (scaled.transform.position.y < -0.01f)
 					{
-						enemies.transform.position = new Vector3 (enemies.transform.position.x, 0.0f, enemies.transform.position.z);
+						scaled.transform.position = new Vector3 (scaled.transform.position.x, 0.0f, scaled.transform.position.z);
 					}
-					if (enemies.transform.position.y > 0.01f)
+					if (scaled.transform.position.y > 0.01f)
 					{
-						enemies.transform.position = new Vector3 (enemies.transform.position.x, 0.0f, enemies.transform.position.z);
+						scaled.transform.position = new Vector3 (scaled.transform.position.x, 0.0f, scaled.transform.position.z);
 					}
-					if (enemies.transform.position.z < -2)
+					if (scaled.transform.position.z < -2)
 					{
-						enemies.transform.position = new Vector3 (enemies.transform.position.x, enemies.transform.position.y, -2);
+						scaled.transform.position = new Vector3 (scaled.transform.position.x, scaled.transform.position.y, -2);
 					}
-					if (enemies.transform.position.z > 8)
+					if (scaled.transform.position.z > 8)
 					{
-						enemies.transform.position = new Vector3 (enemies.transform.position.x, enemies.transform.position.y, 8);
+						scaled.transform.position = new Vector3 (scaled.transform.position.x, scaled.transform.position.y, 8);
 					}
 			
-			parts = GameObject.FindGameObjectsWithTag("Shield");
-			foreach(GameObject F in parts)
+			shields = GameObject.FindGameObjectsWithTag("Shield");
+			foreach(GameObject shield in shields)
 			{
 				
-				if (F != null){
+				if (shield != null){
 					
-					F.transform.localScale = Vector3.Lerp(F.transform.localScale, original, elapsed2);
-					F.GetComponent<AudioSource>().pitch = Mathf.Lerp(highPitch, startPitch, elapsed2);
+					shield.transform.localScale = Vector3.Lerp(shield.transform.localScale, original, elapsed2);
+					shield.GetComponent<AudioSource>().pitch = Mathf.Lerp(highPitch, startPitch, elapsed2);
 					
 					
-					if (F.transform.position.x < -5)
+					if (shield.transform.position.x < -5)
 					{
-						F.transform.position = new Vector3 (-5, F.transform.position.y, F.transform.position.z);
+						shield.transform.position = new Vector3 (-5, shield.transform.position.y, shield.transform.position.z);
 					}
-					if (F.transform.position.x > 5)
+					if (shield.transform.position.x > 5)
 					{
-						F.transform.position = new Vector3 (5, F.transform.position.y, F.transform.position.z);
+						shield.transform.position = new Vector3 (5, shield.transform.position.y, shield.transform.position.z);
 					}
-					if (F.transform.position.y < -0.01f)
+					if (shield.transform.position.y < -0.01f)
 					{
-						F.transform.position = new Vector3 (F.transform.position.x, 0.0f, F.transform.position.z);
+						shield.transform.position = new Vector3 (shield.transform.position.x, 0.0f, shield.transform.position.z);
 					}
-					if (F.transform.position.y > 0.01f)
+					if (shield.transform.position.y > 0.01f)
 					{
-						F.transform.position = new Vector3 (F.transform.position.x, 0.0f, F.transform.position.z);
+						shield.transform.position = new Vector3 (shield.transform.position.x, 0.0f, shield.transform.position.z);
 					}
-					if (F.transform.position.z < -2)
+					if (shield.transform.position.z < -2)
 					{
-						F.transform.position = new Vector3 (F.transform.position.x, F.transform.position.y, -2);
+						shield.transform.position = new Vector3 (shield.transform.position.x, shield.transform.position.y, -2);
 					}
-					if (F.transform.position.z > 8)
+					if (shield.transform.position.z > 8)
 					{
-						F.transform.position = new Vector3 (F.transform.position.x, F.transform.position.y, 8);
+						shield.transform.position = new Vector3 (shield.transform.position.x, shield.transform.position.y, 8);
 					}
 				}
 				

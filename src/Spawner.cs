@@ -1,7 +1,7 @@
 /*
  * This compares the player's x and z positions with those from the previous frame. A move larger
  * than sensity along x in either direction, or forward along z, drops a skidmark and sets sliding.
- * While sliding is set, the burnout sound loops at a random pitch. Each trigger starts SpawnWaves,
+ * While sliding is set, the burnout sound loops at a random pitch. Each trigger starts EndSliding,
  * which clears sliding after a delay. The stoplight lights when z decreases, and drifterBonus
  * raises the burnout volume.
  */
@@ -13,8 +13,8 @@ public class Spawner : MonoBehaviour
 	public GameObject skidmark;
 	public GameObject player;
 	public GameObject stoplight;
-	private float oldpos;
-	private float oldpos2;
+	private float oldX;
+	private float oldZ;
 	public float burnoutWaitTime;
 	public AudioSource burnout;
 	private Coroutine coroutine;
@@ -25,44 +25,44 @@ public class Spawner : MonoBehaviour
 
 
 	void Start () {
-		oldpos = player.transform.position.x;
-		oldpos2 = player.transform.position.z;
+		oldX = player.transform.position.x;
+		oldZ = player.transform.position.z;
 	}
 
 	void Update () {
 	// For example, with sensity 0.1, moving x from 2.0 to 2.15 passes 2.1 < 2.15 and drops a mark.
-	if (oldpos+sensity < player.transform.position.x) {
+	if (oldX+sensity < player.transform.position.x) {
 			Instantiate (skidmark, transform.position, new Quaternion ());
 			// enabled is true whenever Update runs, so this sets sliding to true.
 			sliding = enabled;
 			// Each trigger starts a new coroutine, and the field keeps only the latest one.
-			coroutine = StartCoroutine (SpawnWaves());
+			coroutine = StartCoroutine (EndSliding());
 		}
-		if (oldpos-sensity > player.transform.position.x) {
+		if (oldX-sensity > player.transform.position.x) {
 			Instantiate (skidmark, transform.position, new Quaternion ());
 			sliding = enabled;
-			coroutine = StartCoroutine (SpawnWaves());
+			coroutine = StartCoroutine (EndSliding());
 		}
 
-		oldpos = player.transform.position.x;
+		oldX = player.transform.position.x;
 
-		if (oldpos2+sensity < player.transform.position.z) {
+		if (oldZ+sensity < player.transform.position.z) {
 			Instantiate (skidmark, transform.position, new Quaternion ());
 			sliding = enabled;
-			coroutine = StartCoroutine (SpawnWaves());
+			coroutine = StartCoroutine (EndSliding());
 		}
 		// The light turns on for any drop in z. It turns off when z rises by more than 0.01 or
 		// stays exactly the same, and a rise of 0.01 or less leaves it unchanged.
-		if (oldpos2 > player.transform.position.z && stoplight != null) {
+		if (oldZ > player.transform.position.z && stoplight != null) {
 			stoplight.GetComponent<MeshRenderer>().enabled = true;
 		}
-		if (oldpos2+0.01 < player.transform.position.z && stoplight != null) {
+		if (oldZ+0.01 < player.transform.position.z && stoplight != null) {
 			stoplight.GetComponent<MeshRenderer>().enabled = false;
 		}
-		if (oldpos2 == player.transform.position.z && stoplight != null) {
+		if (oldZ == player.transform.position.z && stoplight != null) {
 			stoplight.GetComponent<MeshRenderer>().enabled = false;
 		}
-		oldpos2 = player.transform.position.z;
+		oldZ = player.transform.position.z;
 	
 
 		// The pitch is rerolled between 0.9 and 1.2 every frame while sliding.
@@ -88,24 +88,24 @@ public class Spawner : MonoBehaviour
 			_drifterbonus = false;
 			burnout.volume = 0.25f;
 		}
-		if (oldpos+sensity < player.transform.position.x) {
+		if (oldX+sensity < player.transform.position.x) {
 			sliding = enabled;
 		}
-		if (oldpos-sensity > player.transform.position.x) {
+		if (oldX-sensity > player.transform.position.x) {
 			sliding = enabled;
 		}
-		if (oldpos2+sensity < player.transform.position.z) {
+		if (oldZ+sensity < player.transform.position.z) {
 			sliding = enabled;
 		}
 	}
 
-	private IEnumerator SpawnWaves () {
+	private IEnumerator EndSliding () {
 		// After the wait, another mark is dropped if x has not changed since the last recorded
 		// value. sliding is cleared 1.5 × burnoutWaitTime later; for example, a wait of 0.2 gives
 		// 0.5 seconds in total.
 		yield return new WaitForSeconds(burnoutWaitTime);
 		while (true) {
-			if (oldpos == player.transform.position.x) {
+			if (oldX == player.transform.position.x) {
 				Instantiate (skidmark, transform.position, new Quaternion ());
 				sliding = enabled;
 			}

@@ -17,10 +17,10 @@ public class TextOnOff : MonoBehaviour
 		if (coroutine != null) {
 			StopCoroutine (coroutine);
 		}
-		coroutine = StartCoroutine (Tutorial());
+		coroutine = StartCoroutine (Blink());
 	}
 
-	private IEnumerator Tutorial () {
+	private IEnumerator Blink () {
 		// The text keeps its current value for the first half second, is blanked, and shows "NEW"
 		// half a second after that.
 		yield return new WaitForSeconds (0.5f);

@@ -298,14 +298,14 @@ public class TracksController : MonoBehaviour {
 	/// number. With too few coins nothing changes; the sound is played by Question, not here.
 	/// </summary>
 	public void Buy(){
-		// x becomes 1 after the first purchase. Each block writes a new "tracks" value that the
+		// bought becomes 1 after the first purchase. Each block writes a new "tracks" value that the
 		// next block would match, so without this guard one call would buy several tracks in a
 		// row: 400 coins with track 2 on sale would buy tracks 2 to 5 and leave 0.
-		int x = 0;
+		int bought = 0;
 			// This 100-coin band covers only tracks 2 to 5; for a higher saved number it is
 			// entered, but none of its inner branches matches.
 			if(PlayerPrefs.GetInt("coins") >= 100){
-				if(PlayerPrefs.GetInt("tracks") == 2 && x == 0){
+				if(PlayerPrefs.GetInt("tracks") == 2 && bought == 0){
 					PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 100);
 					// The label is built from the newly saved balance, so 300 coins before buying
 					// track 3 shows "$: 200".
@@ -316,9 +316,9 @@ public class TracksController : MonoBehaviour {
 					track3Buy.SetActive(true);
 					PlayerPrefs.SetInt("tracks", 3);
 					track3Locked.SetActive(false);
-					x = 1;
+					bought = 1;
 				}
-				if(PlayerPrefs.GetInt("tracks") == 3 && x == 0){
+				if(PlayerPrefs.GetInt("tracks") == 3 && bought == 0){
 					PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 100);
 					this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 					track3Buy.SetActive(false);
@@ -327,9 +327,9 @@ public class TracksController : MonoBehaviour {
 					track4Buy.SetActive(true);
 					PlayerPrefs.SetInt("tracks", 4);
 					track4Locked.SetActive(false);
-					x = 1;
+					bought = 1;
 				}
-				if(PlayerPrefs.GetInt("tracks") == 4 && x == 0){
+				if(PlayerPrefs.GetInt("tracks") == 4 && bought == 0){
 					PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 100);
 					this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 					track4Buy.SetActive(false);
@@ -338,9 +338,9 @@ public class TracksController : MonoBehaviour {
 					track5Buy.SetActive(true);
 					PlayerPrefs.SetInt("tracks", 5);
 					track5Locked.SetActive(false);
-					x = 1;
+					bought = 1;
 				}
-				if(PlayerPrefs.GetInt("tracks") == 5 && x == 0){
+				if(PlayerPrefs.GetInt("tracks") == 5 && bought == 0){
 					PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 100);
 					this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 					track5Buy.SetActive(false);
@@ -349,13 +349,13 @@ public class TracksController : MonoBehaviour {
 					track6Buy.SetActive(true);
 					PlayerPrefs.SetInt("tracks", 6);
 					track6Locked.SetActive(false);
-					x = 1;
+					bought = 1;
 				}
 			}
 			// With 250 coins and track 6 on sale, the 100 band matches no branch, this check
 			// passes, and the result is 50 coins with track 7 on sale; the 300 check below then
 			// fails anyway.
-			if(PlayerPrefs.GetInt("coins") >= 200 && PlayerPrefs.GetInt("tracks") == 6 && x == 0){
+			if(PlayerPrefs.GetInt("coins") >= 200 && PlayerPrefs.GetInt("tracks") == 6 && bought == 0){
 				PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 200); 
 				this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 				track6Buy.SetActive(false);
@@ -364,9 +364,9 @@ public class TracksController : MonoBehaviour {
 				track7Buy.SetActive(true);
 				PlayerPrefs.SetInt("tracks", 7);
 				track7Locked.SetActive(false);
-				x = 1;
+				bought = 1;
 			}
-			if(PlayerPrefs.GetInt("coins") >= 300 && PlayerPrefs.GetInt("tracks") == 7 && x == 0){
+			if(PlayerPrefs.GetInt("coins") >= 300 && PlayerPrefs.GetInt("tracks") == 7 && bought == 0){
 				PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 300); 
 				this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 				track7Buy.SetActive(false);
@@ -375,9 +375,9 @@ public class TracksController : MonoBehaviour {
 				track8Buy.SetActive(true);
 				PlayerPrefs.SetInt("tracks", 8);
 				track8Locked.SetActive(false);
-				x = 1;
+				bought = 1;
 			}
-			if(PlayerPrefs.GetInt("coins") >= 500 && PlayerPrefs.GetInt("tracks") == 8 && x == 0){
+			if(PlayerPrefs.GetInt("coins") >= 500 && PlayerPrefs.GetInt("tracks") == 8 && bought == 0){
 				PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 500); 
 				this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 				track8Buy.SetActive(false);
@@ -386,9 +386,9 @@ public class TracksController : MonoBehaviour {
 				track9Buy.SetActive(true);
 				PlayerPrefs.SetInt("tracks", 9);
 				track9Locked.SetActive(false);
-				x = 1;
+				bought = 1;
 			}
-			if(PlayerPrefs.GetInt("coins") >= 500 && PlayerPrefs.GetInt("tracks") == 9 && x == 0){
+			if(PlayerPrefs.GetInt("coins") >= 500 && PlayerPrefs.GetInt("tracks") == 9 && bought == 0){
 				PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 500); 
 				this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 				track9Buy.SetActive(false);
@@ -397,9 +397,9 @@ public class TracksController : MonoBehaviour {
 				track10Buy.SetActive(true);
 				PlayerPrefs.SetInt("tracks", 10);
 				track10Locked.SetActive(false);
-				x = 1;
+				bought = 1;
 			}
-			if(PlayerPrefs.GetInt("coins") >= 500 && PlayerPrefs.GetInt("tracks") == 10 && x == 0){
+			if(PlayerPrefs.GetInt("coins") >= 500 && PlayerPrefs.GetInt("tracks") == 10 && bought == 0){
 				PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 500); 
 				this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 				track10Buy.SetActive(false);
@@ -408,18 +408,18 @@ public class TracksController : MonoBehaviour {
 				track11Buy.SetActive(true);
 				PlayerPrefs.SetInt("tracks", 11);
 				track11Locked.SetActive(false);
-				x = 1;
+				bought = 1;
 			}
 			// Buying track 11 makes no new Buy button visible and stores 12, the all-bought value
 			// for which Start and No show nothing buyable.
-			if(PlayerPrefs.GetInt("coins") >= 500 && PlayerPrefs.GetInt("tracks") == 11 && x == 0){
+			if(PlayerPrefs.GetInt("coins") >= 500 && PlayerPrefs.GetInt("tracks") == 11 && bought == 0){
 				PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 500); 
 				this.coinsText.text = "$: "+PlayerPrefs.GetInt("coins");
 				track11Buy.SetActive(false);
 				track11Question.SetActive(false);
 				track11Enabled.SetActive(true);
 				PlayerPrefs.SetInt("tracks", 12);
-				x = 1;
+				bought = 1;
 			}
 	}
 

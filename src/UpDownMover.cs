@@ -11,10 +11,10 @@ public class UpDownMover : MonoBehaviour {
 	Coroutine coroutine;
 
 	void OnEnable(){
-		coroutine = StartCoroutine (Tutorial());
+		coroutine = StartCoroutine (Blink());
 	}
 
-	IEnumerator Tutorial(){
+	IEnumerator Blink(){
 		yield return new WaitForSeconds(.5f);
 		Image thisImage = gameObject.GetComponent<Image>();
 		thisImage.enabled = false;
